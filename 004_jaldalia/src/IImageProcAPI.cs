@@ -1,0 +1,91 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace jaldalia {
+
+/// <summary>
+/// Entry point for image processing; bitmaps it creates should be released with DestroyBitmap on
+/// the same instance.
+/// </summary>
+public class IImageProcAPI : CHandleClassBase {
+  public IImageProcAPI(IntPtr h) : base(h) {
+  }
+
+  public virtual void CreateBitmap(ref IImageBitmap image) {
+    IntPtr tmpOut5 = new IntPtr();
+    // The native call has no result, so the handle is assigned unchecked; a null image is replaced
+    // with a new wrapper.
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_CreateBitmap(m_h, ref tmpOut5);
+    if (image == null) image = new IImageBitmap();
+    image.SetHandle(tmpOut5);
+  }
+
+  public virtual void DestroyBitmap(IImageBitmap image) {
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_DestroyBitmap(m_h, image.GetHandle());
+  }
+
+  public virtual IAlgorithm[] GetAllAlgorithms() {
+    IntPtr tmpOut6;
+    uint tmpOut7;
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAllAlgorithms(m_h, out tmpOut6, out tmpOut7);
+    // Convert.ToInt32 throws OverflowException if the native count exceeds int.MaxValue, rather
+    // than wrapping to a negative size.
+    IAlgorithm[] resArr = new IAlgorithm[Convert.ToInt32(tmpOut7)];
+    for (int i=0; i<tmpOut7; i++) {
+      // The native side returns a pointer array; each entry is IntPtr.Size bytes apart.
+      IntPtr obj = Marshal.ReadIntPtr(tmpOut6, i*IntPtr.Size);
+      resArr[i] = new IAlgorithm(obj);
+    }
+    return resArr;
+  }
+
+  public virtual uint GetAlgorithmCount() {
+    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmCount(m_h);
+    return ret;
+  }
+
+  public virtual IAlgorithm GetAlgorithmByIndex(uint index) {
+    IAlgorithm ret = new IAlgorithm(CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmByIndex(m_h, index));
+    return ret;
+  }
+
+  public virtual IAlgorithm GetAlgorithmByName(string algorithmName) {
+    IAlgorithm ret = new IAlgorithm(CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmByName(m_h, algorithmName));
+    return ret;
+  }
+
+  public virtual bool ExecuteAlgorithm(IAlgorithm algorithm, IImageBitmap inputBitmap, IImageBitmap outputBitmap, IParams paramsArg, IResults results) {
+    // Every argument is dereferenced for its handle, so none may be null, and a null object throws
+    // NullReferenceException.
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_ExecuteAlgorithm(m_h, algorithm.GetHandle(), inputBitmap.GetHandle(), outputBitmap.GetHandle(), paramsArg.GetHandle(), results.GetHandle());
+    return ret;
+  }
+
+  public virtual bool IsUsingSSE() {
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsUsingSSE(m_h);
+    return ret;
+  }
+
+  public virtual void SetUsingSSE(bool isUsingSSE) {
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_SetUsingSSE(m_h, isUsingSSE);
+  }
+
+  public virtual bool IsCUDACapable() {
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsCUDACapable(m_h);
+    return ret;
+  }
+
+  public virtual bool IsUsingCUDA() {
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsUsingCUDA(m_h);
+    return ret;
+  }
+
+  /// <summary>
+  /// The parameter is named isUsingSSE but its value is passed to the CUDA setter.
+  /// </summary>
+  public virtual void SetUsingCUDA(bool isUsingSSE) {
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_SetUsingCUDA(m_h, isUsingSSE);
+  }
+}
+
+}
