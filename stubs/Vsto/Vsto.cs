@@ -1,16 +1,14 @@
 // Stand-in for the parts of the VSTO runtime (Visual Studio Tools for Office) that the Word add-in
 // builds on; the runtime is Windows-only and no registry serves it. It is compiled into the add-in
 // so that its methods can name the add-in's embedded Office types. A host (here stubs/WordHost)
-// creates the add-in with an ApplicationFactory and a service provider, starts it through IStartup
-// and asks it for its ribbon and automation object through RequestService.
+// creates the add-in with an ApplicationFactory and a service provider, initializes it through
+// IStartup and asks it for its ribbon and automation object through RequestService.
 namespace Microsoft.VisualStudio.Tools.Applications.Runtime
 {
-    /// <summary>The calls through which a host starts and stops an add-in.</summary>
+    /// <summary>The call through which a host starts an add-in.</summary>
     public interface IStartup
     {
         void Initialize();
-        void FinishInitialization();
-        void OnShutdown();
     }
 }
 
@@ -19,7 +17,7 @@ namespace Microsoft.Office.Tools
     using System;
     using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
-    /// <summary>Base of an add-in: host items, start-up and the services it offers the host.</summary>
+    /// <summary>Base of an add-in: host items, initialization and the services it offers the host.</summary>
     public abstract class AddInBase : IStartup
     {
         private readonly IServiceProvider serviceProvider;
@@ -29,9 +27,6 @@ namespace Microsoft.Office.Tools
             this.serviceProvider = serviceProvider;
         }
 
-        public event EventHandler Startup;
-        public event EventHandler Shutdown;
-
         /// <summary>The host's object of type T, such as Word's Application.</summary>
         protected T GetHostItem<T>(string name)
         {
@@ -39,16 +34,6 @@ namespace Microsoft.Office.Tools
         }
 
         protected virtual void Initialize() { }
-
-        protected virtual void FinishInitialization()
-        {
-            Startup?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected virtual void OnShutdown()
-        {
-            Shutdown?.Invoke(this, EventArgs.Empty);
-        }
 
         protected virtual Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
@@ -69,8 +54,6 @@ namespace Microsoft.Office.Tools
         }
 
         void IStartup.Initialize() => Initialize();
-        void IStartup.FinishInitialization() => FinishInitialization();
-        void IStartup.OnShutdown() => OnShutdown();
     }
 }
 
@@ -86,10 +69,7 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         protected RibbonCollectionBase(RibbonFactory factory)
         {
-            Factory = factory;
         }
-
-        public RibbonFactory Factory { get; }
     }
 }
 

@@ -33,9 +33,7 @@ namespace WordHost
         {
             Word.Open(documentFullName);
             AddIn = new ThisAddIn(new ApplicationFactory(), Word);
-            IStartup startup = AddIn;
-            startup.Initialize();
-            startup.FinishInitialization();
+            ((IStartup)AddIn).Initialize();
             var extensibility = (IRibbonExtensibility)AddIn.RequestService(typeof(IRibbonExtensibility).GUID);
             Ribbon = extensibility;
             RibbonXml = XDocument.Parse(extensibility.GetCustomUI("Microsoft.Word.Document"));

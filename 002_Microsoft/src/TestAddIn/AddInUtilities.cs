@@ -160,7 +160,7 @@ namespace TestAddIn
       public void UpdateSelectedWidget(string datafileName, string widgetName, string imageFilepath, string controlXml)
       {
          var document = TargetDocument();
-         var widget = document == null ? null : SelectedWidget();
+         var widget = SelectedWidget();
          if (widget == null)
          {
             ShowMessage("No widget is selected");
