@@ -93,8 +93,8 @@ namespace RegisterWrappersAndInstallAddIn
                 GetRegAsmPaths(out string regasmPath, out string regasmPath64);
 
                 // Each library is unregistered and then registered again, first with the 64-bit
-                // RegAsm and then with the 32-bit one. Because the commands are joined with &&,
-                // the chain stops at the first command that fails.
+                // RegAsm (the 32-bit one where there is none) and then with the 32-bit one. Because
+                // the commands are joined with &&, the chain stops at the first command that fails.
                 ExecuteCmdommandsAsAdmin(new List<string>
                 {
                     $"cd \"{wrappersLocation}\"",
@@ -152,7 +152,9 @@ namespace RegisterWrappersAndInstallAddIn
             }
             else
             {
-                regasmPath64 = "RegAsm64.exe";
+                // No 64-bit framework (32-bit Windows): the 32-bit RegAsm serves both rows, so the
+                // && chain goes on to register the libraries.
+                regasmPath64 = regasmPath;
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using Xunit;
 
 public class InstallerTests
@@ -37,12 +38,16 @@ public class InstallerTests
         using (var process = Process.Start(start))
         {
             // The last step ends in the installer's own error message box, so the run is stopped
-            // once every RegAsm call has been printed.
-            var deadline = DateTime.Now.AddSeconds(60);
-            string line;
-            while (regAsmCalls.Count < 8 && DateTime.Now < deadline && (line = process.StandardOutput.ReadLine()) != null)
-                if (line.StartsWith("RegAsm")) regAsmCalls.Add(line);
+            // once every RegAsm call has been printed, or after a minute when some never come.
+            var reading = Task.Run(() =>
+            {
+                string line;
+                while (regAsmCalls.Count < 8 && (line = process.StandardOutput.ReadLine()) != null)
+                    if (line.StartsWith("RegAsm")) regAsmCalls.Add(line);
+            });
+            reading.Wait(TimeSpan.FromSeconds(60));
             if (!process.HasExited) process.Kill();
+            reading.Wait();
         }
 
         var word = Path.Combine(localAppData, "Obnetro Extensions", "OfficeExtensions", "Word");
@@ -50,12 +55,14 @@ public class InstallerTests
         Assert.Equal("wrapper", File.ReadAllText(Path.Combine(word, "Wrappers", "AddInCOMWrapper.dll")));
         Assert.Equal("setup", File.ReadAllText(Path.Combine(word, "AddIn", "setup.exe")));
         Assert.True(File.Exists(Path.Combine(word, "Install.exe")));
+        // SystemRoot holds no framework folders, as on a 32-bit Windows without Framework64: the
+        // 32-bit RegAsm stands in for the 64-bit one, so both rounds of calls reach it.
         Assert.Equal(new[]
         {
-            "RegAsm64.exe: unregistering ObnetroWordPlugin.dll /u",
-            "RegAsm64.exe: registering ObnetroWordPlugin.dll /tlb /codebase",
-            "RegAsm64.exe: unregistering AddInCOMWrapper.dll /u",
-            "RegAsm64.exe: registering AddInCOMWrapper.dll /tlb /codebase",
+            "RegAsm.exe: unregistering ObnetroWordPlugin.dll /u",
+            "RegAsm.exe: registering ObnetroWordPlugin.dll /tlb /codebase",
+            "RegAsm.exe: unregistering AddInCOMWrapper.dll /u",
+            "RegAsm.exe: registering AddInCOMWrapper.dll /tlb /codebase",
             "RegAsm.exe: unregistering ObnetroWordPlugin.dll /u",
             "RegAsm.exe: registering ObnetroWordPlugin.dll /tlb /codebase",
             "RegAsm.exe: unregistering AddInCOMWrapper.dll /u",
