@@ -142,9 +142,12 @@ namespace jaldalia
             if (m_callbackHandler == null)
             {
                 m_callbackHandler = callbackHandler;
-                // Only the native registration result is returned; if it fails, m_callbackHandler
-                // has already been set anyway.
-                return CyviMexSDKPINVOKE.jaldalia_ICyviMexAPI_RegisterCallback(m_h, m_callbackFunction);
+                // A failed native registration clears the handler again, so a later call can retry.
+                if (CyviMexSDKPINVOKE.jaldalia_ICyviMexAPI_RegisterCallback(m_h, m_callbackFunction))
+                {
+                    return true;
+                }
+                m_callbackHandler = null;
             }
             return false;
         }
@@ -170,9 +173,10 @@ namespace jaldalia
         */
         public void CallbackFunction(IntPtr hApi, IntPtr hDevice, UInt32 type, ref CallbackInfo info)
         {
-            // The field is checked only once; clearing it on another thread in the middle of a
-            // call is not guarded against.
-            if (m_callbackHandler != null)
+            // The handler is read once, so UnregisterCallback on another thread in the middle of a
+            // call cannot leave it null here.
+            ICallbackEvent callbackHandler = m_callbackHandler;
+            if (callbackHandler != null)
             {
                 // Callback types that are not listed are ignored.
                 switch ((CALLBACK_TYPES)type)
@@ -181,13 +185,13 @@ namespace jaldalia
                         {
                            // Every callback makes a new IDevice wrapper, so handlers should not
                            // compare devices by wrapper reference.
-                           m_callbackHandler.OnConnect(new IDevice(hDevice));
+                           callbackHandler.OnConnect(new IDevice(hDevice));
                            break;
                         }
 
                     case CALLBACK_TYPES.DISCONNECT:
                         {
-                            m_callbackHandler.OnDisconnect(new IDevice(hDevice));
+                            callbackHandler.OnDisconnect(new IDevice(hDevice));
                             break;
                         }
 
@@ -202,7 +206,7 @@ namespace jaldalia
                             // pointer in info is only read here.
                             eventMsg.messageString = Marshal.PtrToStringAnsi(info.messageString);
 
-                            m_callbackHandler.OnLog(new IDevice(hDevice), eventMsg);
+                            callbackHandler.OnLog(new IDevice(hDevice), eventMsg);
                         }
                         break;
                 }
