@@ -23,15 +23,15 @@ public class AddInCOMWrapperClass
     private object missing = Missing.Value;
 
     /// <summary>
-    /// Attaches to a running Word or starts one, then reports false on any failure instead of
-    /// throwing, so a COM client gets a plain answer even when Word is absent.
+    /// Attaches to a running Word or starts one for the check, then reports false on any failure
+    /// instead of throwing, so a COM client gets a plain answer even when Word is absent.
     /// </summary>
     public bool IsWordPluginInstalled()
     {
+        Application word = null;
+        bool startedForCheck = false;
         try
         {
-            Application word;
-
             try
             {
                 word = (Application)Marshal.GetActiveObject("Word.Application");
@@ -40,6 +40,7 @@ public class AddInCOMWrapperClass
             {
                 Type type = Type.GetTypeFromProgID("Word.Application");
                 word = (Application)Activator.CreateInstance(type);
+                startedForCheck = true;
             }
 
             object key = "ObnetroWordPlugin";
@@ -56,11 +57,25 @@ public class AddInCOMWrapperClass
             Utils.WriteLogFile(function, errorMessage);
             return false;
         }
+        finally
+        {
+            // A Word that was started only for this check is closed and released again.
+            if (startedForCheck)
+            {
+                word.Quit(ref missing, ref missing, ref missing);
+                Marshal.ReleaseComObject(word);
+            }
+        }
     }
 
     public void LinkDocument(String activeOfficeDocument)
     {
         SetWordApp();
+        // SetWordApp has already reported why Word could not be reached.
+        if (wordApp == null)
+        {
+            return;
+        }
         wordApp.Visible = true;
 
         if (File.Exists(activeOfficeDocument))

@@ -26,5 +26,10 @@ namespace Microsoft.Office.Interop.Word
         /// </summary>
         [DispId(0x178)]
         COMAddIns COMAddIns { [DispId(0x178), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        /// <summary>
+        /// Closes Word; SaveChanges, OriginalFormat and RouteDocument are optional ref VARIANTs.
+        /// </summary>
+        [DispId(0x451), MethodImpl(MethodImplOptions.InternalCall)]
+        void Quit([Optional, In, MarshalAs(UnmanagedType.Struct)] ref object SaveChanges, [Optional, In, MarshalAs(UnmanagedType.Struct)] ref object OriginalFormat, [Optional, In, MarshalAs(UnmanagedType.Struct)] ref object RouteDocument);
     }
 }
