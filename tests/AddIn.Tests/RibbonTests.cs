@@ -89,7 +89,7 @@ public class RibbonTests
         finally
         {
             foreach (var name in new[] { "xml.bmp", "sync.bmp" })
-                File.Copy(Path.Combine(Repository.Root, "002_Microsoft", "Wrappers", name), Path.Combine(Word.Wrappers, name), true);
+                File.Copy(Path.Combine(Repository.Root, "ObnetroWordPlugin", "Wrappers", name), Path.Combine(Word.Wrappers, name), true);
         }
     }
 

@@ -17,7 +17,7 @@ static class Word
     {
         Environment.SetEnvironmentVariable("LocalAppData", LocalAppData);
         Directory.CreateDirectory(Wrappers);
-        foreach (var bitmap in Directory.GetFiles(Path.Combine(Repository.Root, "002_Microsoft", "Wrappers")))
+        foreach (var bitmap in Directory.GetFiles(Path.Combine(Repository.Root, "ObnetroWordPlugin", "Wrappers")))
             File.Copy(bitmap, Path.Combine(Wrappers, Path.GetFileName(bitmap)));
         return new Host(Path.Combine(LocalAppData, "Document1.docx"));
     }
