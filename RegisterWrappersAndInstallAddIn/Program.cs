@@ -95,7 +95,7 @@ namespace RegisterWrappersAndInstallAddIn
                 // Each library is unregistered and then registered again, first with the 64-bit
                 // RegAsm (the 32-bit one where there is none) and then with the 32-bit one. Because
                 // the commands are joined with &&, the chain stops at the first command that fails.
-                ExecuteCmdommandsAsAdmin(new List<string>
+                ExecuteCmdCommandsAsAdmin(new List<string>
                 {
                     $"cd \"{wrappersLocation}\"",
                     $"{ regasmPath64} ObnetroWordPlugin.dll /u",
@@ -120,13 +120,13 @@ namespace RegisterWrappersAndInstallAddIn
         static void GetRegAsmPaths(out string regasmPath, out string regasmPath64)
         {
             var winPath = Environment.GetEnvironmentVariable("SystemRoot");
-            var dotnetAspPath = Path.Combine(winPath, "Microsoft.NET"); // Directory where .NET Framework is located
+            var dotnetFrameworkPath = Path.Combine(winPath, "Microsoft.NET"); // Directory where .NET Framework is located
 
-            var regasm4_32 = Path.Combine(dotnetAspPath, @"Framework\v4.0.30319\RegAsm.exe");
-            var regasm2_32 = Path.Combine(dotnetAspPath, @"Framework\v2.0.50727\RegAsm.exe");
+            var regasm4_32 = Path.Combine(dotnetFrameworkPath, @"Framework\v4.0.30319\RegAsm.exe");
+            var regasm2_32 = Path.Combine(dotnetFrameworkPath, @"Framework\v2.0.50727\RegAsm.exe");
 
-            var regasm4_64 = Path.Combine(dotnetAspPath, @"Framework64\v4.0.30319\RegAsm.exe");
-            var regasm2_64 = Path.Combine(dotnetAspPath, @"Framework64\v2.0.50727\RegAsm.exe");
+            var regasm4_64 = Path.Combine(dotnetFrameworkPath, @"Framework64\v4.0.30319\RegAsm.exe");
+            var regasm2_64 = Path.Combine(dotnetFrameworkPath, @"Framework64\v2.0.50727\RegAsm.exe");
 
             if (File.Exists(regasm4_32))
             {
@@ -161,7 +161,7 @@ namespace RegisterWrappersAndInstallAddIn
         /// <summary>
         ///  Commands are executed in sequential order and as administrator(elevated)
         /// </summary>
-        static void ExecuteCmdommandsAsAdmin(string[] commands)
+        static void ExecuteCmdCommandsAsAdmin(string[] commands)
         {
             // Builds one command line, for example ["a","b","c"] becomes "a && b && c". An empty
             // array leaves only "/C ".

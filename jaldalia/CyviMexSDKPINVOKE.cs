@@ -427,7 +427,7 @@ namespace jaldalia
         public static extern bool jaldalia_IImageProcAPI_IsUsingCUDA(IntPtr h);
 
         [DllImport(Library, EntryPoint = "jaldalia_IImageProcAPI_SetUsingCUDA")]
-        public static extern void jaldalia_IImageProcAPI_SetUsingCUDA(IntPtr h, bool isUsingSSE);
+        public static extern void jaldalia_IImageProcAPI_SetUsingCUDA(IntPtr h, bool isUsingCUDA);
 
         [DllImport(Library, EntryPoint = "jaldalia_INode_GetAccessMode")]
         public static extern uint jaldalia_INode_GetAccessMode(IntPtr h);

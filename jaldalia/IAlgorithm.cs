@@ -32,14 +32,14 @@ public class IAlgorithm: CHandleClassBase {
   }
 
   public virtual bool CreateParams(ref IParams paramsArg) {
-    IntPtr tmpOut0 = new IntPtr();
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_CreateParams(m_h, ref tmpOut0);
+    IntPtr hParams = new IntPtr();
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_CreateParams(m_h, ref hParams);
     // A null argument is replaced with a new wrapper, so callers may pass null and receive the
     // created object back through ref.
     if (paramsArg == null) paramsArg = new IParams(IntPtr.Zero);
     // The handle is assigned even when the native call returns false, so check the return value
     // before using paramsArg.
-    paramsArg.SetHandle(tmpOut0);
+    paramsArg.SetHandle(hParams);
     return ret;
   }
 
@@ -49,12 +49,12 @@ public class IAlgorithm: CHandleClassBase {
   }
 
   public virtual bool CreateResults(ref IResults results) {
-    IntPtr tmpOut1 = new IntPtr();
+    IntPtr hResults = new IntPtr();
     // Same pattern as CreateParams: the handle is stored whatever the result, and a null results
     // argument is replaced.
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_CreateResults(m_h, ref tmpOut1);
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_CreateResults(m_h, ref hResults);
     if (results == null) results = new IResults(IntPtr.Zero);
-    results.SetHandle(tmpOut1);
+    results.SetHandle(hResults);
     return ret;
   }
 

@@ -196,13 +196,13 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool GetImageInfo(ref IImageInfo imageInfo) {
-    IntPtr tmpOut2 = new IntPtr();
+    IntPtr hImageInfo = new IntPtr();
     // The handle comes back even when no image is ready; check the return value before reading
     // imageInfo.
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetImageInfo(m_h, ref tmpOut2);
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetImageInfo(m_h, ref hImageInfo);
     // A null imageInfo is replaced with a new wrapper and returned through ref.
     if (imageInfo == null) imageInfo = new IImageInfo(IntPtr.Zero);
-    imageInfo.SetHandle(tmpOut2);
+    imageInfo.SetHandle(hImageInfo);
     return ret;
   }
 
@@ -299,11 +299,11 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool GetIntegerNodeRepresentation(string nodeName, out REPRESENTATION nodeRepresentation) {
-    uint tmpOut3;
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeRepresentation(m_h, nodeName, out tmpOut3);
+    uint rep;
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeRepresentation(m_h, nodeName, out rep);
     // The native value is cast straight to REPRESENTATION with no range check, so an unknown value
     // stays as a bare number.
-    nodeRepresentation = (REPRESENTATION)tmpOut3;
+    nodeRepresentation = (REPRESENTATION)rep;
     return ret;
   }
 
@@ -341,9 +341,9 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool GetFloatNodeRepresentation(string nodeName, out REPRESENTATION nodeRepresentation) {
-    uint tmpOut4;
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeRepresentation(m_h, nodeName, out tmpOut4);
-    nodeRepresentation = (REPRESENTATION)tmpOut4;
+    uint rep;
+    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeRepresentation(m_h, nodeName, out rep);
+    nodeRepresentation = (REPRESENTATION)rep;
     return ret;
   }
 

@@ -12,12 +12,12 @@ public class IImageProcAPI : CHandleClassBase {
   }
 
   public virtual void CreateBitmap(ref IImageBitmap image) {
-    IntPtr tmpOut5 = new IntPtr();
+    IntPtr hImage = new IntPtr();
     // The native call has no result, so the handle is assigned unchecked; a null image is replaced
     // with a new wrapper.
-    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_CreateBitmap(m_h, ref tmpOut5);
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_CreateBitmap(m_h, ref hImage);
     if (image == null) image = new IImageBitmap();
-    image.SetHandle(tmpOut5);
+    image.SetHandle(hImage);
   }
 
   public virtual void DestroyBitmap(IImageBitmap image) {
@@ -25,15 +25,15 @@ public class IImageProcAPI : CHandleClassBase {
   }
 
   public virtual IAlgorithm[] GetAllAlgorithms() {
-    IntPtr tmpOut6;
-    uint tmpOut7;
-    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAllAlgorithms(m_h, out tmpOut6, out tmpOut7);
+    IntPtr algorithmPtrArray;
+    uint algorithmCount;
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAllAlgorithms(m_h, out algorithmPtrArray, out algorithmCount);
     // Convert.ToInt32 throws OverflowException if the native count exceeds int.MaxValue, rather
     // than wrapping to a negative size.
-    IAlgorithm[] resArr = new IAlgorithm[Convert.ToInt32(tmpOut7)];
-    for (int i=0; i<tmpOut7; i++) {
+    IAlgorithm[] resArr = new IAlgorithm[Convert.ToInt32(algorithmCount)];
+    for (int i=0; i<algorithmCount; i++) {
       // The native side returns a pointer array; each entry is IntPtr.Size bytes apart.
-      IntPtr obj = Marshal.ReadIntPtr(tmpOut6, i*IntPtr.Size);
+      IntPtr obj = Marshal.ReadIntPtr(algorithmPtrArray, i*IntPtr.Size);
       resArr[i] = new IAlgorithm(obj);
     }
     return resArr;
@@ -80,11 +80,8 @@ public class IImageProcAPI : CHandleClassBase {
     return ret;
   }
 
-  /// <summary>
-  /// The parameter is named isUsingSSE but its value is passed to the CUDA setter.
-  /// </summary>
-  public virtual void SetUsingCUDA(bool isUsingSSE) {
-    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_SetUsingCUDA(m_h, isUsingSSE);
+  public virtual void SetUsingCUDA(bool isUsingCUDA) {
+    CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_SetUsingCUDA(m_h, isUsingCUDA);
   }
 }
 

@@ -36,7 +36,7 @@ namespace TestAddIn
       /// <summary>
       /// This entry and CURRENT_DOCUMENT_FOLDER cannot be removed; see isRemovingEnabled.
       /// </summary>
-      internal readonly string OBNETRO_DEFAULT_PROJEC_DIR = "Default Obnetro project folder";
+      internal readonly string OBNETRO_DEFAULT_PROJECT_DIR = "Default Obnetro project folder";
       internal readonly string CURRENT_DOCUMENT_FOLDER = "Current document folder";
       
       public Ribbon()
@@ -67,7 +67,7 @@ namespace TestAddIn
 
          // The comparison is exact and case-sensitive, so only entries spelled exactly like the
          // two constants are protected.
-         return !((selectedDirectory == OBNETRO_DEFAULT_PROJEC_DIR)
+         return !((selectedDirectory == OBNETRO_DEFAULT_PROJECT_DIR)
              || (selectedDirectory == CURRENT_DOCUMENT_FOLDER));
       }
 

@@ -31,7 +31,7 @@ namespace TestAddIn
          // Used when no settings file exists yet; both entries are protected from removal.
          ribbon.onGetDefaultDirectories = () => new List<string>
          {
-            ribbon.OBNETRO_DEFAULT_PROJEC_DIR,
+            ribbon.OBNETRO_DEFAULT_PROJECT_DIR,
             ribbon.CURRENT_DOCUMENT_FOLDER
          };
          return ribbon;
@@ -61,7 +61,7 @@ namespace TestAddIn
             string folder = directory;
             if (directory == ribbon.CURRENT_DOCUMENT_FOLDER)
                folder = document.Path;
-            else if (directory == ribbon.OBNETRO_DEFAULT_PROJEC_DIR)
+            else if (directory == ribbon.OBNETRO_DEFAULT_PROJECT_DIR)
                folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Obnetro");
             var path = Path.Combine(folder, datafile);
             if (File.Exists(path))
