@@ -72,7 +72,7 @@ namespace jaldalia
         {
             // The bit count is taken from bits 16 to 23 of the pixel type; for example 0x01080001
             // gives 8.
-            return (((uint)(pixelType) & 0x00FF0000) >> 16);
+            return (((uint)pixelType & (uint)GVSP_PIXEL_TYPES_DEFS.GVSP_PIX_EFFECTIVE_PIXEL_SIZE_MASK) >> (int)GVSP_PIXEL_TYPES_DEFS.GVSP_PIX_EFFECTIVE_PIXEL_SIZE_SHIFT);
         }
 
         /*
@@ -82,7 +82,7 @@ namespace jaldalia
         {
             // Only the low 16 bits are tested, so any value whose low word is between 1 and 7
             // counts as mono, whatever its upper bits are.
-            return (((0x0000FFFF & pixelType) >= 0x00000001) && ((0x0000FFFF & pixelType) <= 0x00000007));
+            return ((((uint)GVSP_PIXEL_TYPES_DEFS.GVSP_PIX_ID_MASK & pixelType) >= 0x00000001) && (((uint)GVSP_PIXEL_TYPES_DEFS.GVSP_PIX_ID_MASK & pixelType) <= 0x00000007));
         }
 
         /*

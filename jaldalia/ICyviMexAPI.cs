@@ -56,7 +56,7 @@ namespace jaldalia
         public virtual void FindAllDevices(double maxWaitTime)
         {
             // This overload passes a fixed default value for the flags.
-            FindAllDevices(maxWaitTime, (byte)0x11);
+            FindAllDevices(maxWaitTime, (byte)(GVCP_FLAGS.ACK_BIT | GVCP_FLAGS.DISCOVERY_ALLOW_BROADCAST));
         }
 
         /*

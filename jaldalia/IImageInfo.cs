@@ -6,7 +6,7 @@ namespace jaldalia {
 /// received images.
 /// </summary>
 public class IImageInfo : IImageBitmap {
-  public IImageInfo() : this((IntPtr)0) {
+  public IImageInfo() : this(IntPtr.Zero) {
   }
 
   public IImageInfo(IntPtr h) : base(h) {
