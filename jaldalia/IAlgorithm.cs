@@ -17,18 +17,15 @@ public class IAlgorithm: CHandleClassBase {
   public virtual string GetName() {
     // The native string is copied into a managed string here; a zero pointer yields null rather
     // than an empty string.
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IAlgorithm_GetName(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IAlgorithm_GetName(m_h));
   }
 
   public virtual string GetDescription() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IAlgorithm_GetDescription(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IAlgorithm_GetDescription(m_h));
   }
 
   public virtual uint GetClass() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_GetClass(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IAlgorithm_GetClass(m_h);
   }
 
   public virtual bool CreateParams(ref IParams paramsArg) {
@@ -44,8 +41,7 @@ public class IAlgorithm: CHandleClassBase {
   }
 
   public virtual bool DestroyParams(IParams paramsArg) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_DestroyParams(m_h, paramsArg.GetHandle());
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IAlgorithm_DestroyParams(m_h, paramsArg.GetHandle());
   }
 
   public virtual bool CreateResults(ref IResults results) {
@@ -59,18 +55,15 @@ public class IAlgorithm: CHandleClassBase {
   }
 
   public virtual bool DestroyResults(IResults results) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_DestroyResults(m_h, results.GetHandle());
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IAlgorithm_DestroyResults(m_h, results.GetHandle());
   }
 
   public virtual bool IsUsingSSE() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_IsUsingSSE(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IAlgorithm_IsUsingSSE(m_h);
   }
 
   public virtual bool IsUsingCUDA() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IAlgorithm_IsUsingCUDA(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IAlgorithm_IsUsingCUDA(m_h);
   }
 
 }

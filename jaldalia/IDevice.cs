@@ -12,110 +12,89 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual ulong GetAddress() {
-    ulong ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetAddress(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetAddress(m_h);
   }
 
   public virtual uint GetSubnetMask() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetSubnetMask(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetSubnetMask(m_h);
   }
 
   public virtual uint GetGateway() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetGateway(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetGateway(m_h);
   }
 
   public virtual ulong GetMacAddress() {
-    ulong ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetMacAddress(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetMacAddress(m_h);
   }
 
   public virtual uint GetVisionVersion() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetVisionVersion(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetVisionVersion(m_h);
   }
 
   public virtual string GetDriverVersion() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetDriverVersion(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetDriverVersion(m_h));
   }
 
   public virtual bool IsBigEndianDevice() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsBigEndianDevice(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsBigEndianDevice(m_h);
   }
 
   public virtual GEV_CHARACTER_SET GetCharacterSet() {
-    GEV_CHARACTER_SET ret = (GEV_CHARACTER_SET)CyviMexSDKPINVOKE.jaldalia_IDevice_GetCharacterSet(m_h);
-    return ret;
+    return (GEV_CHARACTER_SET)CyviMexSDKPINVOKE.jaldalia_IDevice_GetCharacterSet(m_h);
   }
 
   public virtual byte GetSupportedIpConfiguration() {
-    byte ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetSupportedIpConfiguration(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetSupportedIpConfiguration(m_h);
   }
 
   public virtual byte GetEnabledIpConfiguration() {
-    byte ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetEnabledIpConfiguration(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetEnabledIpConfiguration(m_h);
   }
 
   public virtual bool SetIpConfiguration(byte ipConfig) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetIpConfiguration(m_h, ipConfig);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetIpConfiguration(m_h, ipConfig);
   }
 
   public virtual string GetManufacturerName() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetManufacturerName(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetManufacturerName(m_h));
   }
 
   public virtual string GetModelName() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetModelName(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetModelName(m_h));
   }
 
   public virtual string GetDeviceVersion() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetDeviceVersion(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetDeviceVersion(m_h));
   }
 
   public virtual string GetManufacturerSpecificInfo() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetManufacturerSpecificInfo(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetManufacturerSpecificInfo(m_h));
   }
 
   public virtual string GetSerialNumber() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetSerialNumber(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetSerialNumber(m_h));
   }
 
   public virtual string GetUserDefinedName() {
-    string ret = Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetUserDefinedName(m_h));
-    return ret;
+    return Marshal.PtrToStringAnsi(CyviMexSDKPINVOKE.jaldalia_IDevice_GetUserDefinedName(m_h));
   }
 
   public virtual bool SetUserDefinedName(string userName) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetUserDefinedName(m_h, userName);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetUserDefinedName(m_h, userName);
   }
 
   public virtual bool ForceIpAddress(uint newIpAddress, uint newSubnetMask, uint newGateway) {
     uint status;
     // Status is discarded here; use the long overload to see why a forced IP change failed.
-    bool ret = ForceIpAddress(newIpAddress, newSubnetMask, newGateway, out status, 0, GVCP_FLAGS.ACK_BIT);
-    return ret;
+    return ForceIpAddress(newIpAddress, newSubnetMask, newGateway, out status, 0, GVCP_FLAGS.ACK_BIT);
   }
 
   public virtual bool ForceIpAddress(uint newIpAddress, uint newSubnetMask, uint newGateway, out uint status, double maxWaitTime, GVCP_FLAGS flags) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_ForceIpAddress(m_h, newIpAddress, newSubnetMask, newGateway, out status, maxWaitTime, (uint)flags);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_ForceIpAddress(m_h, newIpAddress, newSubnetMask, newGateway, out status, maxWaitTime, (uint)flags);
   }
 
   public virtual bool Connect() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_Connect(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_Connect(m_h);
   }
 
   public virtual void Disconnect() {
@@ -123,42 +102,35 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool IsConnected() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsConnected(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsConnected(m_h);
   }
 
   public virtual bool IsConnectable() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsConnectable(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsConnectable(m_h);
   }
 
   public virtual bool IsOnNetwork() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsOnNetwork(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsOnNetwork(m_h);
   }
 
   public virtual bool SetRegister(uint regAddress, uint regValue) {
     uint status;
     // Zero max wait time and ACK_BIT are the defaults shared by every short register and memory
     // overload below.
-    bool ret = SetRegister(regAddress, regValue, out status, 0, GVCP_FLAGS.ACK_BIT);
-    return ret;
+    return SetRegister(regAddress, regValue, out status, 0, GVCP_FLAGS.ACK_BIT);
   }
 
   public virtual bool SetRegister(uint regAddress, uint regValue, out uint status, double maxWaitTime, GVCP_FLAGS flags) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetRegister(m_h, regAddress, regValue, out status, maxWaitTime, (uint)flags);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetRegister(m_h, regAddress, regValue, out status, maxWaitTime, (uint)flags);
   }
 
   public virtual bool GetRegister(uint regAddress, out uint regValue) {
     uint status;
-    bool ret = GetRegister(regAddress, out regValue, out status, 0, GVCP_FLAGS.ACK_BIT);
-    return ret;
+    return GetRegister(regAddress, out regValue, out status, 0, GVCP_FLAGS.ACK_BIT);
   }
 
   public virtual bool GetRegister(uint regAddress, out uint regValue, out uint status, double maxWaitTime, GVCP_FLAGS flags) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetRegister(m_h, regAddress, out regValue, out status, maxWaitTime, (uint)flags);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetRegister(m_h, regAddress, out regValue, out status, maxWaitTime, (uint)flags);
   }
 
   /// <summary>
@@ -167,32 +139,27 @@ public class IDevice: CHandleClassBase {
   /// </summary>
   public virtual bool GetMemory(uint startRegAddress, ushort length, byte[] buffer) {
     uint status;
-    bool ret = GetMemory(startRegAddress, length, buffer, out status, 0, GVCP_FLAGS.ACK_BIT);
-    return ret;
+    return GetMemory(startRegAddress, length, buffer, out status, 0, GVCP_FLAGS.ACK_BIT);
   }
 
   public virtual bool GetMemory(uint startRegAddress, ushort length, byte[] buffer, out uint status, double maxWaitTime, GVCP_FLAGS flags) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetMemory(m_h, startRegAddress, length, buffer, out status, maxWaitTime, (uint)flags);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetMemory(m_h, startRegAddress, length, buffer, out status, maxWaitTime, (uint)flags);
   }
 
   public virtual bool SetMemory(uint startRegAddress, ushort length, byte[] buffer) {
     uint status;
-    bool ret = SetMemory(startRegAddress, length, buffer, out status, 0, GVCP_FLAGS.ACK_BIT);
-    return ret;
+    return SetMemory(startRegAddress, length, buffer, out status, 0, GVCP_FLAGS.ACK_BIT);
   }
 
   /// <summary>
   /// The native side reads length bytes from buffer, so buffer must be at least that long.
   /// </summary>
   public virtual bool SetMemory(uint startRegAddress, ushort length, byte[] buffer, out uint status, double maxWaitTime, GVCP_FLAGS flags) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetMemory(m_h, startRegAddress, length, buffer, out status, maxWaitTime, (uint)flags);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetMemory(m_h, startRegAddress, length, buffer, out status, maxWaitTime, (uint)flags);
   }
 
   public virtual bool WaitForImage(double maxWaitTime) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_WaitForImage(m_h, maxWaitTime);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_WaitForImage(m_h, maxWaitTime);
   }
 
   public virtual bool GetImageInfo(ref IImageInfo imageInfo) {
@@ -211,13 +178,11 @@ public class IDevice: CHandleClassBase {
   /// reading that image's data.
   /// </summary>
   public virtual bool PopImage(IImageInfo imageInfo) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_PopImage(m_h, imageInfo.GetHandle());
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_PopImage(m_h, imageInfo.GetHandle());
   }
 
   public virtual bool HoldImage(IImageInfo imageInfo) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_HoldImage(m_h, imageInfo.GetHandle());
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_HoldImage(m_h, imageInfo.GetHandle());
   }
 
   public virtual void ClearImageBuffer() {
@@ -225,28 +190,23 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool IsBufferEmpty() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsBufferEmpty(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsBufferEmpty(m_h);
   }
 
   public virtual bool IsBufferFull() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsBufferFull(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsBufferFull(m_h);
   }
 
   public virtual bool SetImageBufferFrameCount(uint framesCount) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetImageBufferFrameCount(m_h, framesCount);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetImageBufferFrameCount(m_h, framesCount);
   }
 
   public virtual uint GetImageBufferFrameCount() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetImageBufferFrameCount(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetImageBufferFrameCount(m_h);
   }
 
   public virtual uint GetPendingImagesCount() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetPendingImagesCount(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetPendingImagesCount(m_h);
   }
 
   /// <summary>
@@ -254,48 +214,39 @@ public class IDevice: CHandleClassBase {
   /// exist.
   /// </summary>
   public virtual INode GetNode(string nodeName) {
-    INode ret = new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetNode(m_h, nodeName));
-    return ret;
+    return new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetNode(m_h, nodeName));
   }
 
   public virtual INode GetRootNode() {
-    INode ret = new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetRootNode(m_h));
-    return ret;
+    return new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetRootNode(m_h));
   }
 
   public virtual bool IsImplemented(string nodeName) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsImplemented(m_h, nodeName);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsImplemented(m_h, nodeName);
   }
 
   public virtual bool IsAvailable(string nodeName) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_IsAvailable(m_h, nodeName);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_IsAvailable(m_h, nodeName);
   }
 
   public virtual bool GetIntegerNodeValue(string nodeName, out long nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeValue(m_h, nodeName, out nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeValue(m_h, nodeName, out nodeValue);
   }
 
   public virtual bool SetIntegerNodeValue(string nodeName, long nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetIntegerNodeValue(m_h, nodeName, nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetIntegerNodeValue(m_h, nodeName, nodeValue);
   }
 
   public virtual bool GetIntegerNodeMin(string nodeName, out long nodeMinValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeMin(m_h, nodeName, out nodeMinValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeMin(m_h, nodeName, out nodeMinValue);
   }
 
   public virtual bool GetIntegerNodeMax(string nodeName, out long nodeMaxValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeMax(m_h, nodeName, out nodeMaxValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeMax(m_h, nodeName, out nodeMaxValue);
   }
 
   public virtual bool GetIntegerNodeIncrement(string nodeName, out long nodeIncrement) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeIncrement(m_h, nodeName, out nodeIncrement);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetIntegerNodeIncrement(m_h, nodeName, out nodeIncrement);
   }
 
   public virtual bool GetIntegerNodeRepresentation(string nodeName, out REPRESENTATION nodeRepresentation) {
@@ -308,28 +259,23 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool GetFloatNodeValue(string nodeName, out double nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeValue(m_h, nodeName, out nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeValue(m_h, nodeName, out nodeValue);
   }
 
   public virtual bool SetFloatNodeValue(string nodeName, double nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetFloatNodeValue(m_h, nodeName, nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetFloatNodeValue(m_h, nodeName, nodeValue);
   }
 
   public virtual bool GetFloatNodeMin(string nodeName, out double nodeMinValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeMin(m_h, nodeName, out nodeMinValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeMin(m_h, nodeName, out nodeMinValue);
   }
 
   public virtual bool GetFloatNodeMax(string nodeName, out double nodeMaxValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeMax(m_h, nodeName, out nodeMaxValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeMax(m_h, nodeName, out nodeMaxValue);
   }
 
   public virtual bool GetFloatNodeIncrement(string nodeName, out double nodeIncrement) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeIncrement(m_h, nodeName, out nodeIncrement);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetFloatNodeIncrement(m_h, nodeName, out nodeIncrement);
   }
 
   public virtual bool GetFloatNodeUnit(string nodeName, out string nodeUnit) {
@@ -390,43 +336,35 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool SetStringNodeValue(string nodeName, string nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetStringNodeValue(m_h, nodeName, nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetStringNodeValue(m_h, nodeName, nodeValue);
   }
 
   public virtual bool GetStringNodeMaxLength(string nodeName, out long maxLength) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetStringNodeMaxLength(m_h, nodeName, out maxLength);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetStringNodeMaxLength(m_h, nodeName, out maxLength);
   }
 
   public virtual bool GetBooleanNodeValue(string nodeName, out bool nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetBooleanNodeValue(m_h, nodeName, out nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetBooleanNodeValue(m_h, nodeName, out nodeValue);
   }
 
   public virtual bool SetBooleanNodeValue(string nodeName, bool nodeValue) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_SetBooleanNodeValue(m_h, nodeName, nodeValue);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_SetBooleanNodeValue(m_h, nodeName, nodeValue);
   }
 
   public virtual bool CommandNodeExecute(string nodeName) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_CommandNodeExecute(m_h, nodeName);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_CommandNodeExecute(m_h, nodeName);
   }
 
   public virtual bool CommandNodeIsDone(string nodeName, out bool isDone) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_CommandNodeIsDone(m_h, nodeName, out isDone);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_CommandNodeIsDone(m_h, nodeName, out isDone);
   }
 
   public virtual INode GetStatisticsNode(string nodeName) {
-    INode ret = new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetStatisticsNode(m_h, nodeName));
-    return ret;
+    return new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetStatisticsNode(m_h, nodeName));
   }
 
   public virtual INode GetRootStatisticsNode() {
-    INode ret = new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetRootStatisticsNode(m_h));
-    return ret;
+    return new INode(CyviMexSDKPINVOKE.jaldalia_IDevice_GetRootStatisticsNode(m_h));
   }
 
   public virtual void ResetImageQueue() {
@@ -434,18 +372,15 @@ public class IDevice: CHandleClassBase {
   }
 
   public virtual bool InitKernelImageQueue(uint framesCount) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_InitKernelImageQueue(m_h, framesCount);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_InitKernelImageQueue(m_h, framesCount);
   }
 
   public virtual bool InitUserImageQueue(uint framesCount) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_InitUserImageQueue(m_h, framesCount);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_InitUserImageQueue(m_h, framesCount);
   }
 
   public virtual uint GetMinUserImageSize() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IDevice_GetMinUserImageSize(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IDevice_GetMinUserImageSize(m_h);
   }
 
   /// <summary>
@@ -453,8 +388,7 @@ public class IDevice: CHandleClassBase {
   /// GetMinUserImageSize().
   /// </summary>
   public virtual bool AddToUserImageQueue(IntPtr buffer, uint bufferSize) {
-      bool ret = CyviMexSDKPINVOKE.jaldalia_IDevice_AddToUserImageQueue(GetHandle(), buffer, bufferSize);
-      return ret;
+      return CyviMexSDKPINVOKE.jaldalia_IDevice_AddToUserImageQueue(GetHandle(), buffer, bufferSize);
   }
 }
 

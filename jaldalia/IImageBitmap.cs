@@ -13,18 +13,15 @@ public class IImageBitmap : CHandleClassBase {
   }
 
   public virtual ushort GetRawDataType() {
-    ushort ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataType(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataType(m_h);
   }
 
   public virtual MEM_TYPE GetRawDataLoc() {
-    MEM_TYPE ret = (MEM_TYPE)CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataLoc(m_h);
-    return ret;
+    return (MEM_TYPE)CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataLoc(m_h);
   }
 
   public virtual uint GetRawDataID() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataID(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataID(m_h);
   }
 
   /// <summary>
@@ -32,18 +29,15 @@ public class IImageBitmap : CHandleClassBase {
   /// native bitmap keeps its buffer, so Resize or Reset may invalidate it.
   /// </summary>
   public virtual IntPtr GetRawData(uint lineIndex) {
-    IntPtr ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawData(m_h, lineIndex);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawData(m_h, lineIndex);
   }
 
   public virtual uint GetRawDataSize() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataSize(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawDataSize(m_h);
   }
 
   public virtual uint GetRawBufferSize() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawBufferSize(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetRawBufferSize(m_h);
   }
 
   /// <summary>
@@ -51,31 +45,26 @@ public class IImageBitmap : CHandleClassBase {
   /// size.
   /// </summary>
   public virtual uint GetLineSize() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetLineSize(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetLineSize(m_h);
   }
 
   public virtual bool GetSize(out uint sizeX, out uint sizeY) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetSize(m_h, out sizeX, out sizeY);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetSize(m_h, out sizeX, out sizeY);
   }
 
   public virtual bool GetPadding(out uint paddingX, out uint paddingY) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetPadding(m_h, out paddingX, out paddingY);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetPadding(m_h, out paddingX, out paddingY);
   }
 
   public virtual bool GetPixelType(out uint pixelType) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetPixelType(m_h, out pixelType);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_GetPixelType(m_h, out pixelType);
   }
 
   /// <summary>
   /// rawDataLoc defaults to CPU memory and is passed to the native side as a uint.
   /// </summary>
   public virtual bool Resize(uint pixelType, uint sizeX, uint sizeY, uint paddingX, uint paddingY, MEM_TYPE rawDataLoc=MEM_TYPE.MEM_CPU) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageBitmap_Resize(m_h, pixelType, sizeX, sizeY, paddingX, paddingY, (uint)rawDataLoc);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageBitmap_Resize(m_h, pixelType, sizeX, sizeY, paddingX, paddingY, (uint)rawDataLoc);
   }
 
   public virtual void Reset() {

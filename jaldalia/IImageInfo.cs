@@ -17,33 +17,27 @@ public class IImageInfo : IImageBitmap {
   /// should not be mixed in arithmetic.
   /// </summary>
   public virtual ulong GetTimestamp() {
-    ulong ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetTimestamp(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetTimestamp(m_h);
   }
 
   public virtual ulong GetCameraTimestamp() {
-    ulong ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetCameraTimestamp(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetCameraTimestamp(m_h);
   }
 
   public virtual bool GetOffset(out uint offsetX, out uint offsetY) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetOffset(m_h, out offsetX, out offsetY);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetOffset(m_h, out offsetX, out offsetY);
   }
 
   public virtual ushort GetStreamID() {
-    ushort ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetStreamID(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetStreamID(m_h);
   }
 
   public virtual ulong GetImageID() {
-    ulong ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetImageID(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetImageID(m_h);
   }
 
   public virtual uint GetMissingPackets() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetMissingPackets(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetMissingPackets(m_h);
   }
 
   /// <summary>
@@ -51,18 +45,15 @@ public class IImageInfo : IImageBitmap {
   /// wrapper around a zero handle.
   /// </summary>
   public virtual INode GetChunkNode(string nodeName) {
-    INode ret = new INode(CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetChunkNode(m_h, nodeName));
-    return ret;
+    return new INode(CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetChunkNode(m_h, nodeName));
   }
 
   public virtual INode GetChunkRootNode() {
-    INode ret = new INode(CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetChunkRootNode(m_h));
-    return ret;
+    return new INode(CyviMexSDKPINVOKE.jaldalia_IImageInfo_GetChunkRootNode(m_h));
   }
 
   public virtual bool IsReadable(string nodeName) {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageInfo_IsReadable(m_h, nodeName);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageInfo_IsReadable(m_h, nodeName);
   }
 
 }

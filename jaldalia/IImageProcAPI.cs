@@ -40,30 +40,25 @@ public class IImageProcAPI : CHandleClassBase {
   }
 
   public virtual uint GetAlgorithmCount() {
-    uint ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmCount(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmCount(m_h);
   }
 
   public virtual IAlgorithm GetAlgorithmByIndex(uint index) {
-    IAlgorithm ret = new IAlgorithm(CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmByIndex(m_h, index));
-    return ret;
+    return new IAlgorithm(CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmByIndex(m_h, index));
   }
 
   public virtual IAlgorithm GetAlgorithmByName(string algorithmName) {
-    IAlgorithm ret = new IAlgorithm(CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmByName(m_h, algorithmName));
-    return ret;
+    return new IAlgorithm(CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_GetAlgorithmByName(m_h, algorithmName));
   }
 
   public virtual bool ExecuteAlgorithm(IAlgorithm algorithm, IImageBitmap inputBitmap, IImageBitmap outputBitmap, IParams paramsArg, IResults results) {
     // Every argument is dereferenced for its handle, so none may be null, and a null object throws
     // NullReferenceException.
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_ExecuteAlgorithm(m_h, algorithm.GetHandle(), inputBitmap.GetHandle(), outputBitmap.GetHandle(), paramsArg.GetHandle(), results.GetHandle());
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_ExecuteAlgorithm(m_h, algorithm.GetHandle(), inputBitmap.GetHandle(), outputBitmap.GetHandle(), paramsArg.GetHandle(), results.GetHandle());
   }
 
   public virtual bool IsUsingSSE() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsUsingSSE(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsUsingSSE(m_h);
   }
 
   public virtual void SetUsingSSE(bool isUsingSSE) {
@@ -71,13 +66,11 @@ public class IImageProcAPI : CHandleClassBase {
   }
 
   public virtual bool IsCUDACapable() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsCUDACapable(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsCUDACapable(m_h);
   }
 
   public virtual bool IsUsingCUDA() {
-    bool ret = CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsUsingCUDA(m_h);
-    return ret;
+    return CyviMexSDKPINVOKE.jaldalia_IImageProcAPI_IsUsingCUDA(m_h);
   }
 
   public virtual void SetUsingCUDA(bool isUsingCUDA) {
