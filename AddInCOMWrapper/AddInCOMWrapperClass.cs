@@ -51,10 +51,7 @@ public class AddInCOMWrapperClass
         }
         catch (Exception e)
         {
-            var function = "IsWordPluginInstalled";
-            var errorMessage = e.Message;
-
-            Utils.WriteLogFile(function, errorMessage);
+            Utils.WriteLogFile("IsWordPluginInstalled", e.Message);
             return false;
         }
         finally
@@ -158,8 +155,7 @@ public class AddInCOMWrapperClass
 
             foreach (Document document in wordApp.Documents)
             {
-                var name = document.FullName;
-                docs.Add(name);
+                docs.Add(document.FullName);
             }
         }
         catch
