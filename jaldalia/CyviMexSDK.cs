@@ -95,7 +95,7 @@ namespace jaldalia
             {
                 case GVSP_PIXEL_TYPES.GVSP_PIX_MONO8: return 8;
                 case GVSP_PIXEL_TYPES.GVSP_PIX_MONO8_SIGNED: return 8;
-                case GVSP_PIXEL_TYPES.GVSP_PIX_BAYGR8: return 8; ;
+                case GVSP_PIXEL_TYPES.GVSP_PIX_BAYGR8: return 8;
                 case GVSP_PIXEL_TYPES.GVSP_PIX_BAYRG8: return 8;
                 case GVSP_PIXEL_TYPES.GVSP_PIX_BAYGB8: return 8;
                 case GVSP_PIXEL_TYPES.GVSP_PIX_BAYBG8: return 8;
